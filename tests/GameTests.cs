@@ -242,13 +242,22 @@ public class GameTests : IDisposable {
 	}
 
 	[Fact]
-	public void ABirdieInAnotherKindsBucketScoresNothing(){
+	public void EachKindScoresOnlyInItsOwnBucket(){
 		Play();
 		Do("wait 2.1");
-		Actor birdie = Birdies()[0];
-		Drag(host.Pixels(birdie), host.Pixels(game.buckets.First(bucket => bucket.ID != 100 + birdie.ID)));
-		Assert.Equal(0, Defines.SCORE);
-		Assert.True(birdie.alive);
+		Defines.ACTOR_SPAWN_TIME_INTERVAL = 1000;
+		for(int kind = 0; kind < 4; kind++){
+			Actor birdie = Assert.Single(Birdies());
+			birdie.ID = kind;
+			foreach(Actor bucket in game.buckets.Where(bucket => bucket.ID != 100 + kind)){
+				Drag(host.Pixels(birdie), host.Pixels(bucket));
+				Assert.True(birdie.alive);
+			}
+			Assert.Equal(10 * kind, Defines.SCORE);
+			Drag(host.Pixels(birdie), host.Pixels(Bucket(100 + kind)));
+			Assert.False(birdie.alive);
+			Assert.Equal(10 * kind + 10, Defines.SCORE);
+		}
 		Assert.Equal(3, Defines.LIFE_LEFT);
 	}
 
