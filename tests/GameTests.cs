@@ -152,6 +152,8 @@ public class GameTests : IDisposable {
 		Near(600, 40, host.Pixels(Bucket(101)));
 		Near(40, 920, host.Pixels(Bucket(102)));
 		Near(600, 920, host.Pixels(Bucket(103)));
+		//100 pixels a world unit, on a screen whose height is no multiple of 200
+		Assert.Equal(4.8f, Camera.main.orthographicSize, 3);
 		Do("wait 2.1");
 		Actor birdie = Assert.Single(Birdies());
 		Assert.NotEqual(new Vector2(320, 480).ToString(), host.Pixels(birdie).ToString());

@@ -270,7 +270,7 @@ public class GameManager : MonoBehaviour
 	
 	private void SetOrthographicSize(){
 		int ppu = 100;
-		camera.orthographicSize = ((Screen.height / 2) / ppu);
+		camera.orthographicSize = ((Screen.height / 2f) / ppu);
 		
 	}
 	private void RequestAdmobInterstitial(){
