@@ -241,6 +241,16 @@ public class GameTests : IDisposable {
 		Near(40, 920, host.Pixels(Bucket(101)));
 		Near(600, 40, host.Pixels(Bucket(102)));
 		Near(40, 40, host.Pixels(Bucket(103)));
+
+		//a new game starts from the corners and turns again at 50
+		Defines.LIFE_LEFT = 0;
+		Do("wait 0.1");
+		Do("tap 320 796");
+		Do("wait 0.1");
+		Near(40, 40, host.Pixels(Bucket(100)));
+		Defines.SCORE = 50;
+		Do("wait 0.6");
+		Near(600, 40, host.Pixels(Bucket(100)));
 	}
 
 	[Fact]

@@ -465,6 +465,8 @@ public class GameManager : MonoBehaviour
 				
 				if(GameSystem.Defines.SCORE == 0){
 					PlaceBucketsToCorners();
+					turnStatus = 0;
+					rotateBucketTempScoreCache = 0;
 				}else {
 					if(GameSystem.Defines.SCORE % GameSystem.Defines.BUCKET_ROTATES_WHEN_SCORE_IS_MULTIPLY_OF == 0 || !bucketRotationCompleted){
 						RotateBuckets(GameSystem.Defines.SCORE);
