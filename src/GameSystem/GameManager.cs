@@ -400,7 +400,7 @@ public class GameManager : MonoBehaviour
 	}
 	private void SetCollisionProximityScaleToTheDeviceScreen(){ //this is not done by vieweport pixels since we need world coordinates
 		float ipadResolutionWidth = 640f;
-		float currentDeviceResolutionWidth = (float)Screen.width;
+		float currentDeviceResolutionWidth = Screen.width;
 		float resolutionMultiplyDetector = currentDeviceResolutionWidth / ipadResolutionWidth;
 		
 		GameSystem.Defines.ACTOR_COLLISION_PROXIMITY = GameSystem.Defines.ACTOR_COLLISION_PROXIMITY * resolutionMultiplyDetector;
@@ -416,8 +416,8 @@ public class GameManager : MonoBehaviour
 		float ipadResolutionWidth = 640f;
 		float ipadResolutionHeight = 960f;
 		
-		float currentDeviceResolutionWidth = (float)Screen.width;
-		float currentDeviceResolutionHeight = (float)Screen.height;
+		float currentDeviceResolutionWidth = Screen.width;
+		float currentDeviceResolutionHeight = Screen.height;
 		
 		float resolutionMultiplyDetectorX = currentDeviceResolutionWidth / ipadResolutionWidth;
 		float resolutionMultiplyDetectorY = currentDeviceResolutionHeight / ipadResolutionHeight;
