@@ -243,7 +243,7 @@ namespace GameSystem
 			GUI.Label(new Rect(Screen.width-moneyPosLeft,moneyScaleHeight/2,moneyScaleWidth,moneyScaleHeight), string.Empty, GameManager.maingame.mSkin.customStyles[17]);
 			
 			//Show money score
-			GUI.Label(new Rect(Screen.width-moneyPosLeft+moneyScaleWidth,moneyScaleHeight/2,64,64), " = " + totalMoneyEarnedString, GameManager.maingame.mSkin.customStyles[18]);			
+			GUI.Label(new Rect(Screen.width-moneyPosLeft+moneyScaleWidth,moneyScaleHeight/2,moneyScaleWidth,moneyScaleHeight), " = " + totalMoneyEarnedString, GameManager.maingame.mSkin.customStyles[18]);			
 			
 			GUI.Label(new Rect(tempPosX-logoHalfWidth,tempPosY-100, logoWidth, 80),"UNLOCK CHARACTERS", GameManager.maingame.mSkin.customStyles[16]);
 			
@@ -295,7 +295,7 @@ namespace GameSystem
 			GUI.Label(new Rect(Screen.width-moneyPosLeft,moneyScaleHeight/2,moneyScaleWidth,moneyScaleHeight), string.Empty, GameManager.maingame.mSkin.customStyles[17]);
 			
 			//Show money score
-			GUI.Label(new Rect(Screen.width-moneyPosLeft+moneyScaleWidth,moneyScaleHeight/2,64,64), " = " + totalMoneyEarnedString, GameManager.maingame.mSkin.customStyles[18]);			
+			GUI.Label(new Rect(Screen.width-moneyPosLeft+moneyScaleWidth,moneyScaleHeight/2,moneyScaleWidth,moneyScaleHeight), " = " + totalMoneyEarnedString, GameManager.maingame.mSkin.customStyles[18]);			
 			
 			//LOGO
 			GUI.Label(new Rect(tempPosX-logoHalfWidth, (Screen.height/2) -logoHeight - 80, logoWidth, 80),"SELECT LEVEL", GameManager.maingame.mSkin.customStyles[16]);
@@ -389,7 +389,7 @@ namespace GameSystem
 			GUI.Label(new Rect(Screen.width/2-moneyScaleWidth,topMenuDefault+(buttonHeight+distanceBetweenButtons)*2,moneyScaleWidth,moneyScaleHeight), string.Empty, GameManager.maingame.mSkin.customStyles[17]);
 			
 			//Show money score
-			GUI.Label(new Rect(Screen.width/2,topMenuDefault+(buttonHeight+distanceBetweenButtons)*2,64,64), " = " + tempEarnedMoney, GameManager.maingame.mSkin.customStyles[18]);
+			GUI.Label(new Rect(Screen.width/2,topMenuDefault+(buttonHeight+distanceBetweenButtons)*2,moneyScaleWidth,moneyScaleHeight), " = " + tempEarnedMoney, GameManager.maingame.mSkin.customStyles[18]);
 			
 			
 			//RESTART BUTTON	
