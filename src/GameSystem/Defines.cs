@@ -10,7 +10,7 @@ namespace GameSystem
 		
 			public static bool SHOW_INTERSTITIALS_ONLY = true;			
 			/// <summary>
-			/// Ad settings, read by code not shown here.
+			/// Ad settings, read by GameManager.DisplayAdvertisement.
 			/// </summary>
 			public static int DISPLAY_BANNER_TO_INTERSTITIAL_RATIO = 2;
 		
