@@ -679,9 +679,9 @@ public class GameManager : MonoBehaviour
 		}
 	}
 	
-	public void ResetAllOtherActorsCombos(int excludeActorID){
+	public void ResetAllOtherActorsCombos(int excludeActorIndex){
 		for(int i=0; i<GameSystem.Defines.MAX_NUMBER_OF_ACTORS; i++){
-			if(i != excludeActorID){
+			if(i != excludeActorIndex){
 				actors[i].comboMultiplier = 1;
 			}
 		}
